@@ -64,7 +64,7 @@ public class CustomersHttpClient
     /// </summary>
     public async Task<SearchResponse<CustomerSearchFilter, CustomerSearchResponse<CustomerResumed>>?> Search(SearchRequest<CustomerSearchFilter> searchRequest)
     {
-        HttpRequestMessage request = new(HttpMethod.Post, $"api/Customers/search");
+        HttpRequestMessage request = new(HttpMethod.Post, "api/Customers/search");
         request.Headers.Add("Accept", "application/json");
         request.Content = new StringContent(JsonConvert.SerializeObject(searchRequest), Encoding.UTF8, "application/json");
 
@@ -94,7 +94,7 @@ public class CustomersHttpClient
     /// </summary>
     public async Task<CustomerFiltersData?> Filters()
     {
-        HttpRequestMessage request = new(HttpMethod.Post, $"api/Customers/filters");
+        HttpRequestMessage request = new(HttpMethod.Post, "api/Customers/filters");
         request.Headers.Add("Accept", "application/json");
 
         HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
